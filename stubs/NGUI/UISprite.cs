@@ -1,0 +1,4 @@
+// Stand-in for NGUI's UISprite.
+public class UISprite : UIWidget
+{
+}

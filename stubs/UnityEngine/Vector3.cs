@@ -1,0 +1,22 @@
+// Stand-in for Unity's Vector3.
+namespace UnityEngine
+{
+	public struct Vector3
+	{
+		public float x;
+		public float y;
+		public float z;
+
+		public Vector3 (float x, float y, float z)
+		{
+			this.x= x;
+			this.y= y;
+			this.z= z;
+		}
+
+		public static Vector3 Lerp (Vector3 a, Vector3 b, float t)
+		{
+			return new Vector3 (Mathf.Lerp (a.x, b.x, t), Mathf.Lerp (a.y, b.y, t), Mathf.Lerp (a.z, b.z, t));
+		}
+	}
+}
