@@ -153,7 +153,6 @@ public class MainMenu : MonoBehaviour
 		// LevelUP runs before the level is read below, so a promotion already shows on the map
 		// locks and labels during this visit.
 		LevelUP ();
-		DoAchievements ();
 
 		// Map unlocks by level: level 2 opens maps 2 and 6, level 3 opens maps 3 and 4, level 4
 		// opens map 5.
@@ -183,6 +182,7 @@ public class MainMenu : MonoBehaviour
 		// digits.
 		int t= Level.GetTotalTime ();
 		minutes= t/60;
+		DoAchievements ();
 		int seconds= t % 60;
 		val_time.text= minutes.ToString("00") + ":" + seconds.ToString("00");
 		
