@@ -88,10 +88,11 @@ public class Program
 	{
 		Console.WriteLine ("open: " + Open (menu));
 		foreach (FieldInfo f in typeof (MainMenu).GetFields ()) {
-			if (f.GetValue (menu) is UILabel)
-				Console.WriteLine (f.Name + ": " + ((UILabel) f.GetValue (menu)).text);
-			if (f.GetValue (menu) is UISlider)
-				Console.WriteLine (f.Name + ": " + ((UISlider) f.GetValue (menu)).value);
+			object v= f.GetValue (menu);
+			if (v is UILabel label)
+				Console.WriteLine (f.Name + ": " + label.text);
+			if (v is UISlider slider)
+				Console.WriteLine (f.Name + ": " + slider.value);
 		}
 		Console.WriteLine ("active: " + string.Join (" ", GameObject.all.Where (g => g.activeSelf).Select (g => g.name)));
 		Vector3 e= menu.main_camera.transform.eulerAngles;
