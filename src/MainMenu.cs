@@ -153,6 +153,7 @@ public class MainMenu : MonoBehaviour
 		// LevelUP runs before the level is read below, so a promotion already shows on the map
 		// locks and labels during this visit.
 		LevelUP ();
+		DoAchievements ();
 
 		// Map unlocks by level: level 2 opens maps 2 and 6, level 3 opens maps 3 and 4, level 4
 		// opens map 5.
@@ -182,7 +183,6 @@ public class MainMenu : MonoBehaviour
 		// digits.
 		int t= Level.GetTotalTime ();
 		minutes= t/60;
-		DoAchievements ();
 		int seconds= t % 60;
 		val_time.text= minutes.ToString("00") + ":" + seconds.ToString("00");
 		
@@ -490,6 +490,7 @@ public class MainMenu : MonoBehaviour
 			yield return null;
 		}
 		w.alpha = 0;
+		w.gameObject.SetActive (false);
 	}
 	
 	/// <summary>
@@ -538,7 +539,7 @@ public class MainMenu : MonoBehaviour
 	{
 		
 		
-		float km= minutes*0.0166667f;
+		float km= Level.GetTotalDistance ();
 		
 		
 		
@@ -591,7 +592,7 @@ public class MainMenu : MonoBehaviour
 	}
 	
 	public void RefreshCoinsText () {
-		val_coins.text= Level.GetCoins ().ToString ("#,#");
+		val_coins.text= Level.GetCoins () == 0 ? "0000" : Level.GetCoins ().ToString ("#,#");
 	}
 	
 	/// <summary>

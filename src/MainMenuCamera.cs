@@ -15,7 +15,7 @@ public class MainMenuCamera : MonoBehaviour {
 		float x= 237f;
 		// Pitch follows accelerometer tilt relative to the reading at start, clamped to 10-15
 		// degrees. Yaw is fixed.
-		y= transform.eulerAngles.x + Input.acceleration.y - start_y;
+		y= y + Input.acceleration.y - start_y;
 		if (y < 10f) {
 			y= 10f;
 		} else if (y > 15f) {

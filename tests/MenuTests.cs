@@ -95,9 +95,9 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void AchievementsForDrivingTimeAndCarsBought ()
+	public void AchievementsForDistanceDrivenAndCarsBought ()
 	{
-		Start ("TotalTime=10800\nPurchasedCar0=1\nPurchasedCar1=1\nPurchasedCar2=1\nPurchasedCar3=1");
+		Start ("TotalDistance=5\nPurchasedCar0=1\nPurchasedCar1=1\nPurchasedCar2=1\nPurchasedCar3=1");
 		Assert.Contains ("ACHIEVEMENT_ID_DRIVE_2", log.ToString ());
 		Assert.DoesNotContain ("ACHIEVEMENT_ID_DRIVE_10", log.ToString ());
 		Assert.Contains ("ACHIEVEMENT_ID_CARS_3", log.ToString ());
@@ -254,7 +254,7 @@ public class MenuTests
 	{
 		Input.acceleration= new Vector3 (0f, 5f, 0f);
 		MainMenu menu= Start ("", "wait 2");
-		Assert.Equal (10f, menu.main_camera.transform.eulerAngles.x, 1);
+		Assert.Equal (13f, menu.main_camera.transform.eulerAngles.x, 1);
 		Assert.Equal (237f, menu.main_camera.transform.eulerAngles.y, 1);
 		Program.Run (menu, "tilt 0 8");
 		Program.Run (menu, "wait 3");
