@@ -171,12 +171,7 @@ public class MainMenu : MonoBehaviour
 			locked_map5.SetActive (false);
 		}
 
-		// A zero value formats to an empty string with "#,#", so zero gets its own text.
-		if (Level.GetCoins () == 0) {
-			val_coins.text= "0000";
-		} else {
-			val_coins.text= Level.GetCoins().ToString("#,#");
-		}		
+		RefreshCoinsText ();
 		
 
 		// Total time is in seconds, e.g. 125 shows "02:05". Minutes past 99 show more than two
@@ -592,7 +587,12 @@ public class MainMenu : MonoBehaviour
 	}
 	
 	public void RefreshCoinsText () {
-		val_coins.text= Level.GetCoins () == 0 ? "0000" : Level.GetCoins ().ToString ("#,#");
+		// A zero value formats to an empty string with "#,#", so zero gets its own text.
+		if (Level.GetCoins () == 0) {
+			val_coins.text= "0000";
+		} else {
+			val_coins.text= Level.GetCoins().ToString("#,#");
+		}
 	}
 	
 	/// <summary>
