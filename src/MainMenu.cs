@@ -752,7 +752,7 @@ public class MainMenu : MonoBehaviour
 		// GetDistNextLevel is non-zero for levels 1 to 4, and Start only calls this below level 5.
 		// Example: 50 of 500 gives 0.1.
 		if (d != 0) {
-			r = (float)d / GetDistNextLevel ();
+			r = d / GetDistNextLevel ();
 		} else {
 			r = 0f;
 		}
