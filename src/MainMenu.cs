@@ -659,7 +659,6 @@ public class MainMenu : MonoBehaviour
 	/// "50/500 KM". The distance is truncated to whole units.
 	/// </summary>
 	string StringDistNextLevel () {
-		string str= string.Empty;
 		string distMetrics= " KM";
 		int level= Level.GetLevel();
 		int d= 0;
@@ -701,8 +700,7 @@ public class MainMenu : MonoBehaviour
 				break;	
 			}
 		}
-		str= d.ToString() + "/" + GetDistNextLevel().ToString() + distMetrics;
-		return str;
+		return d.ToString() + "/" + GetDistNextLevel().ToString() + distMetrics;
 	}
 	
 	float SliderDistNextLevel () {
